@@ -1,0 +1,29 @@
+using UnityEngine;
+
+
+
+ public class GUIMatrix : MonoBehaviour
+{
+
+	 /// <summary>
+	 /// Maps 800x480 reference space to the screen: (60,0,50,50) at 1600x960 gives (120,0,100,100).
+	 /// </summary>
+	 public static Rect ResizeGUI (Rect _rect)
+	{
+
+		
+		float left =(_rect.width/ 800) * Screen.width;		
+		float top =(_rect.height/ 480) * Screen.height;	
+		
+		float newX=(_rect.x / 800)*Screen.width;
+		float newY=(_rect.y/480)*Screen.height;
+		
+		return new Rect(newX,newY,left,top);
+		
+	}	
+	
+
+
+	
+
+}
