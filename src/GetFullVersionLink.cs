@@ -8,7 +8,7 @@ public  class GetFullVersionLink : MonoBehaviour {
 	public GUIStyle getStyle;
 	
 	
- public void OnGui () {
+ public void OnGUI () {
 	
 		//if  mouse clicked - open store page
 		if (GUI.Button( new Rect(0,0,800,480),get_btn,getStyle)   )  
