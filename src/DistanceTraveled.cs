@@ -20,7 +20,7 @@ public class DistanceTraveled : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!Gameplay.isGameOver)
+        if (!Gameplay.isGameOver && !Gameplay_180sec.isGameOver)
         distanceTraveled = Mathf.FloorToInt(Mathf.Clamp(transform.localPosition.x, 0, 3000));
     }
 }

@@ -72,7 +72,7 @@ public class ObjectMove : MonoBehaviour {
 			
 				// RepeatButton is true while held. "<" is tested first, so holding both buttons
 				// drives left.
-				if (GUI.RepeatButton(new Rect(40, Screen.height - 140, 120, 120), "<") && Gameplay.isGameOver != true) {
+				if (GUI.RepeatButton(new Rect(40, Screen.height - 140, 120, 120), "<") && Gameplay.isGameOver != true && Gameplay_180sec.isGameOver != true) {
 					// Draws ">" here because the else-if below is skipped while "<" is held, which
 					// would otherwise hide that button.
 					GUI.RepeatButton(new Rect(Screen.width - 160, Screen.height - 140, 120, 120), ">");
@@ -93,7 +93,7 @@ public class ObjectMove : MonoBehaviour {
 					Tractor2.rigidbody.MovePosition(v);
 					Tractor2.rigidbody.AddForce(-forceAmount, 0, 0);
 				}
-				else if (GUI.RepeatButton(new Rect(Screen.width - 160, Screen.height - 140, 120, 120), ">") && Gameplay.isGameOver != true) {
+				else if (GUI.RepeatButton(new Rect(Screen.width - 160, Screen.height - 140, 120, 120), ">") && Gameplay.isGameOver != true && Gameplay_180sec.isGameOver != true) {
 	                axisH = 1;
 					accelerationA = 1;
 			        keyDPressed = true;
