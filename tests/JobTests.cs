@@ -177,27 +177,17 @@ public class JobTests {
 		Assert.False(Gameplay_180sec.isExplosionStarted);
 	}
 
-	[Fact]
-	public void EachLostGrainSackCostsTenSecondsAndAllThreeEndTheRound () {
-		Run("load 4", "leave Trailer Grain Sack1");
+	[Theory]
+	[InlineData(4, "Grain Sack", false)]
+	[InlineData(5, "Concrete Pipe", true)]
+	public void EachLostLoadCostsTenSecondsAndAllThreeEndTheRound (int level, string load, bool loadStays) {
+		Run("load " + level, "leave Trailer " + load + "1");
 		Assert.Equal(80, Gameplay.globalTime2);
 		Assert.True(GameObject.Find("SpawningText").animation.isPlaying);
-		Assert.Null(GameObject.Find("Grain Sack1"));
-		Run("leave Trailer Grain Sack2", "frames 1");
+		Assert.Equal(loadStays, GameObject.Find(load + "1") != null);
+		Run("leave Trailer " + load + "2", "frames 1");
 		Assert.False(Gameplay.isGameOver);
-		Run("leave Trailer Grain Sack3", "frames 1");
-		Assert.True(Gameplay.isGameOver);
-	}
-
-	[Fact]
-	public void EachLostConcretePipeCostsTenSecondsAndAllThreeEndTheRound () {
-		Run("load 5", "leave Trailer Concrete Pipe1");
-		Assert.Equal(80, Gameplay.globalTime2);
-		Assert.True(GameObject.Find("SpawningText").animation.isPlaying);
-		Assert.NotNull(GameObject.Find("Concrete Pipe1"));
-		Run("leave Trailer Concrete Pipe2", "frames 1");
-		Assert.False(Gameplay.isGameOver);
-		Run("leave Trailer Concrete Pipe3", "frames 1");
+		Run("leave Trailer " + load + "3", "frames 1");
 		Assert.True(Gameplay.isGameOver);
 	}
 

@@ -8,7 +8,7 @@ using System.Linq;
 namespace UnityEngine {
 	public class Object {
 		public string name;
-		public bool destroyed;
+		bool destroyed;
 
 		// As in the engine, a missing or destroyed object converts to false.
 		static public implicit operator bool (Object o) { return o is not null && !o.destroyed; }
@@ -73,7 +73,7 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Vector3 eulerAngles;
 		// The scenes' objects have no parent, so their local position is their position.
-		public Vector3 localPosition { get => position; set => position = value; }
+		public Vector3 localPosition => position;
 
 		public void Rotate (Vector3 angles) {
 			var e = eulerAngles + angles;
