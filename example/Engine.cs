@@ -128,6 +128,12 @@ static public class Engine {
 			break;
 		case "look":
 			GUI.drawn.ForEach(Console.WriteLine);
+			foreach (var o in GameObject.live) {
+				if (o.GetComponent<GUIText>() is GUIText text)
+					Console.WriteLine("GUIText " + o.name + " " + text.text);
+				if (o.audio is AudioSource audio && audio.isPlaying)
+					Console.WriteLine("Playing " + audio.clip.name + " on " + o.name);
+			}
 			break;
 		default:
 			Console.WriteLine("Unknown command: " + line);
