@@ -68,12 +68,18 @@ static public class Engine {
 		}
 	}
 
-	// Calls a message by name on each enabled script of the objects, as the engine does. The menu
-	// is drawn only while it is on, the game-over screen only once the round is over.
+	// The menu is drawn only while it is on, the game-over screen only once the round is over.
+	static bool Drawn (GameObject o) {
+		if (o.name == "Menu")
+			return Gameplay.isMenuScreenOn;
+		return o.name != "Game Over" || (bool)Get("isGameOver");
+	}
+
+	// Calls a message by name on each enabled script of the objects, as the engine does.
 	static public void Send (IEnumerable<GameObject> objects, string message, params object[] args) {
 		foreach (var o in objects.ToList())
 			foreach (var c in o.components.OfType<MonoBehaviour>().ToList())
-				if (c && c.enabled && (message != "OnGUI" || (o.name == "Menu" ? Gameplay.isMenuScreenOn : o.name != "Game Over" || (bool)Get("isGameOver"))))
+				if (c && c.enabled && (message != "OnGUI" || Drawn(o)))
 					c.GetType().GetMethod(message)?.Invoke(c, args);
 	}
 
