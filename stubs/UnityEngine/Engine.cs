@@ -30,9 +30,11 @@ namespace UnityEngine {
 		static public void DeleteAll () { ints.Clear(); }
 	}
 
+	// Every frame lasts 0.02 s; as in the engine, deltaTime is scaled by timeScale (0 while paused).
 	static public class Time {
-		static public float deltaTime = 0.02f;
+		static public float unscaledDeltaTime = 0.02f;
 		static public float timeScale = 1;
+		static public float deltaTime => unscaledDeltaTime * timeScale;
 	}
 
 	static public class Screen {
