@@ -81,17 +81,9 @@ public class ObjectMove : MonoBehaviour {
 			        keyAPressed = true;
 			        if (TSpeed < 0.8f)
 			        	TSpeed += 0.1f * Time.deltaTime;
-	                // The per-call step is axis × velocity × 0.01. At a velocity of 4 that is 0.04
-	                // units.
-	                var t = InputGetAxis ("Horizontal") * velocityV * 0.01f;
-	                
-					var v = Tractor2.rigidbody.position + new Vector3(t, 0, 0);
 					
-					WheelFR.transform.Rotate(Vector3.forward * Time.deltaTime * velocityV * wheelTuneRR);
+					WheelFR.transform.Rotate(Vector3.forward * Time.deltaTime * velocityV * wheelTuneFR);
 					WheelRR.transform.Rotate(Vector3.forward * Time.deltaTime * velocityV * wheelTuneRR);
-					
-					Tractor2.rigidbody.MovePosition(v);
-					Tractor2.rigidbody.AddForce(-forceAmount, 0, 0);
 				}
 				else if (GUI.RepeatButton(new Rect(Screen.width - 160, Screen.height - 140, 120, 120), ">") && Gameplay.isGameOver != true && Gameplay_180sec.isGameOver != true) {
 	                axisH = 1;
@@ -99,21 +91,44 @@ public class ObjectMove : MonoBehaviour {
 			        keyDPressed = true;
 			        if (TSpeed < 0.8f)
 			        	TSpeed += 0.1f * Time.deltaTime;
-	                var l = InputGetAxis ("Horizontal") * velocityV * 0.01f;
-
-					var v = Tractor2.rigidbody.position + new Vector3(l, 0, 0);
 					
-					WheelFR.transform.Rotate(Vector3.back * Time.deltaTime * velocityV * wheelTuneRR);
+					WheelFR.transform.Rotate(Vector3.back * Time.deltaTime * velocityV * wheelTuneFR);
 					WheelRR.transform.Rotate(Vector3.back * Time.deltaTime * velocityV * wheelTuneRR);
-					
-					Tractor2.rigidbody.MovePosition(v);
-					Tractor2.rigidbody.AddForce(forceAmount, 0, 0);
 				}
 				else {
 					keyAPressed = false;
 					keyDPressed = false;
 				}
-				
+		}
+	}
+		
+	public virtual void OnStart () {
+ 	}
+
+	public virtual void FixedUpdate () {
+		bool cTRUE = true;
+		
+		// timeT resets whenever no button is held, so every press accelerates from zero.
+		if (keyAPressed == false 
+		&& keyDPressed == false) 
+			timeT = 0;
+		
+   		if (keyAPressed == cTRUE) 
+			calculateTime();
+        if (keyDPressed == cTRUE) 
+			calculateTime();
+		
+		calculateVelocity();
+		
+		// A held drive button moves the tractor once per physics step, by axis × velocity × 0.01
+		// (0.04 units at a velocity of 4), and pushes it with forceAmount.
+		if (axisH != 0 && Gameplay.isGameOver != true && Gameplay_180sec.isGameOver != true) {
+			var t = InputGetAxis ("Horizontal") * velocityV * 0.01f;
+			var v = Tractor2.rigidbody.position + new Vector3(t, 0, 0);
+			Tractor2.rigidbody.MovePosition(v);
+			Tractor2.rigidbody.AddForce(axisH * forceAmount, 0, 0);
+		}
+		
 					// Tilted between 1° and 65° with no button held, the tractor is pushed left.
 					// forcesUp ends at 9, so at a deltaTime of 0.02 the force is 0.02 × 500 × 9 =
 					// 90.
@@ -154,26 +169,6 @@ public class ObjectMove : MonoBehaviour {
 							}
 						} 
 					}
-		}
-	}
-		
-	public virtual void OnStart () {
- 	}
-
-	public virtual void FixedUpdate () {
-		bool cTRUE = true;
-		
-		// timeT resets whenever no button is held, so every press accelerates from zero.
-		if (keyAPressed == false 
-		&& keyDPressed == false) 
-			timeT = 0;
-		
-   		if (keyAPressed == cTRUE) 
-			calculateTime();
-        if (keyDPressed == cTRUE) 
-			calculateTime();
-		
-		calculateVelocity();
 	}
 
 	public virtual void Main () {

@@ -14,6 +14,8 @@ public class JobTests {
 		PlayerPrefs.DeleteAll();
 		Application.hasQuit = ObjectMove.applicationExit = Gameplay.isMenuScreenOn = Gameplay.isSummaryScreenOn = false;
 		Gameplay.globalPoints = Gameplay.levelPoints = Gameplay_180sec.globalPoints = HUD.hTimeValueCorrect = 0;
+		ObjectMove.axisH = 0;
+		ObjectMove.keyAPressed = ObjectMove.keyDPressed = false;
 		Screen.width = 800;
 		Screen.height = 480;
 		Engine.Load(0);
@@ -85,6 +87,12 @@ public class JobTests {
 		Assert.NotEqual(0, GameObject.Find("WheelFR").transform.eulerAngles.z);
 		Run("hold 100 400 50");
 		Assert.True(tractor.transform.position.x < x);
+		// The engine sends OnGUI for each GUI event, several a frame: only the physics steps move it.
+		x = tractor.transform.position.x;
+		GUI.pointer = new Vector3(100, 400, 0);
+		Engine.Send(GameObject.live, "OnGUI");
+		GUI.pointer = null;
+		Assert.Equal(x, tractor.transform.position.x);
 	}
 
 	[Fact]
