@@ -26,9 +26,9 @@ public  class FPSCounter : MonoBehaviour {
 	public void Update () {
 	
 		// Interval ended - update GUI text and start new interval
-		timeleft -= Time.deltaTime;
-		// Sums per-frame rates; a 0.02 second frame at timeScale 1 adds 50.
-		accum += (Time.timeScale)/Time.deltaTime;
+		timeleft -= Time.unscaledDeltaTime;
+		// Sums per-frame rates; a 0.02 second frame adds 50, also while the game is paused.
+		accum += 1/Time.unscaledDeltaTime;
 		++frames;
 		
 		if( timeleft <= 0.0 )
