@@ -163,18 +163,16 @@ public class Gameplay : MonoBehaviour
 	}
 	
 	public virtual void FixedUpdate () {
-		bool toTRUE = true;
-		
 		globalTimeCount ();
 		
-		if (ObjectMove.applicationExit == toTRUE) {
+		if (ObjectMove.applicationExit) {
 			PlayerPrefs.SetInt("Player Score", globalPoints);
 			
 			Application.Quit();
 			Debug.Log("Application quit was successful.");
 		}
 		
-		if (Gameplay.isCurrentLevelFinished == toTRUE && Gameplay.isGameOver != toTRUE) {
+		if (Gameplay.isCurrentLevelFinished && !Gameplay.isGameOver) {
 			Gameplay.isSuccessMsgScreenOn = true;
 			Gameplay.addGlobalPoints();
 			Gameplay.showSummaryScreen();
@@ -195,7 +193,7 @@ public class Gameplay : MonoBehaviour
 			HUD.hTimeValueCorrect = 3;
 		
 		// audio.Pause needs an AudioSource on this same object.
-		if (Gameplay.isGameOver == toTRUE) {
+		if (Gameplay.isGameOver) {
 			Gameplay.showGameOverScreen();
 			audio.Pause();
 		}

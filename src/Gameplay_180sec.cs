@@ -149,11 +149,9 @@ public class Gameplay_180sec : MonoBehaviour
 	}
 	
 	public virtual void FixedUpdate () {
-		bool toTRUE = true;
-		
 		globalTimeCount ();
 		
-		if (ObjectMove.applicationExit == toTRUE) {
+		if (ObjectMove.applicationExit) {
 			PlayerPrefs.SetInt("Player Score", globalPoints);
 			
 			Application.Quit();
@@ -162,7 +160,7 @@ public class Gameplay_180sec : MonoBehaviour
 		
 		// The flag is set by the finish trigger that checks for "Body". Pausing below sets
 		// timeScale to 0, which stops repeat passes.
-		if (Gameplay_180sec.isCurrentLevelFinished == toTRUE && isGameOver != toTRUE) {
+		if (Gameplay_180sec.isCurrentLevelFinished && !isGameOver) {
 			isSuccessMsgScreenOn = true;
 			addGlobalPoints();
 			showSummaryScreen();
@@ -179,7 +177,7 @@ public class Gameplay_180sec : MonoBehaviour
 		if (globalTime < 10)
 			HUD_180sec.hTimeValueCorrect = 0;
 		
-		if (isGameOver == toTRUE) {
+		if (isGameOver) {
 			showGameOverScreen();
 			audio.Pause();
 		}

@@ -53,10 +53,8 @@ public class Level4Behaviour : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate () {
-		var toTRUE = true;
-		
 		// Losing all three sacks ends the level even if time remains.
-		if (((isGrainSack1Dropped == toTRUE) && (isGrainSack2Dropped == toTRUE)) && (isGrainSack3Dropped == toTRUE))
+		if (isGrainSack1Dropped && isGrainSack2Dropped && isGrainSack3Dropped)
 			Gameplay.isGameOver = true;	
 	}
 

@@ -41,10 +41,8 @@ public class Level5Behaviour : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate () {
-		var toTRUE = true;
-		
 		// Losing all three pipes ends the level even if time remains.
-		if (((isConcretePipe1Dropped == toTRUE) && (isConcretePipe2Dropped == toTRUE)) && (isConcretePipe3Dropped == toTRUE))
+		if (isConcretePipe1Dropped && isConcretePipe2Dropped && isConcretePipe3Dropped)
 			Gameplay.isGameOver = true;	
 	}
 

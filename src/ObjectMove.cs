@@ -106,16 +106,14 @@ public class ObjectMove : MonoBehaviour {
  	}
 
 	public virtual void FixedUpdate () {
-		bool cTRUE = true;
-		
 		// timeT resets whenever no button is held, so every press accelerates from zero.
 		if (keyAPressed == false 
 		&& keyDPressed == false) 
 			timeT = 0;
 		
-   		if (keyAPressed == cTRUE) 
+   		if (keyAPressed)
 			calculateTime();
-        if (keyDPressed == cTRUE) 
+        if (keyDPressed)
 			calculateTime();
 		
 		calculateVelocity();
