@@ -33,7 +33,7 @@ public  class FPSCounter : MonoBehaviour {
 		
 		if( timeleft <= 0.0 )
 		{
-		GetComponent<GUIText>().text = "" + (accum/frames).ToString("f2");
+		GetComponent<GUIText>().text = (accum/frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0.0f;
 			frames = 0;

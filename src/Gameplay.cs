@@ -107,8 +107,7 @@ public class Gameplay : MonoBehaviour
 	}
 	
 	static public void testParameter (int test1, int test2) {
-		var sum = 0;
-		sum = test1 * test2;
+		var sum = test1 * test2;
 	}
 	
 	public virtual void OnGui () {

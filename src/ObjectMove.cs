@@ -38,8 +38,7 @@ public class ObjectMove : MonoBehaviour {
 	public virtual void calculateVelocity (){
 		// With accelerationA at 1, velocity equals the seconds a button has been held, capped at
 		// 4. Top speed is reached after 4 seconds.
-		var		velocityTemp = accelerationA * timeT;
-		velocityV = Mathf.Clamp(velocityTemp, 0, 4);
+		velocityV = Mathf.Clamp(accelerationA * timeT, 0, 4);
 	}
 	
 	public virtual void wheelRotateSpeed (){
@@ -121,9 +120,8 @@ public class ObjectMove : MonoBehaviour {
 		// A held drive button moves the tractor once per physics step, by axis × velocity × 0.01
 		// (0.04 units at a velocity of 4), and pushes it with forceAmount.
 		if (axisH != 0 && Gameplay.isGameOver != true && Gameplay_180sec.isGameOver != true) {
-			var t = InputGetAxis ("Horizontal") * velocityV * 0.01f;
-			var v = Tractor2.rigidbody.position + new Vector3(t, 0, 0);
-			Tractor2.rigidbody.MovePosition(v);
+			var step = InputGetAxis ("Horizontal") * velocityV * 0.01f;
+			Tractor2.rigidbody.MovePosition(Tractor2.rigidbody.position + new Vector3(step, 0, 0));
 			Tractor2.rigidbody.AddForce(axisH * forceAmount, 0, 0);
 		}
 		
@@ -138,8 +136,7 @@ public class ObjectMove : MonoBehaviour {
 								forcesUp++;
 							
 							if (keyAPressed != true && keyDPressed != true) {
-							var arminus = Vector3.left * Time.deltaTime* GravityForce * forcesUp;
-							Tractor2.rigidbody.AddForce(arminus, ForceMode.Force);
+							Tractor2.rigidbody.AddForce(Vector3.left * Time.deltaTime* GravityForce * forcesUp, ForceMode.Force);
 							// Wheels turn only while the body moves faster than 0.1.
 							if (Tractor2.rigidbody.velocity.magnitude > 0.1f) {
 								WheelFR.transform.Rotate(Vector3.forward * Time.deltaTime * 80.81f);
@@ -158,8 +155,7 @@ public class ObjectMove : MonoBehaviour {
 								forcesDown++;
 							
 							if (keyAPressed != true && keyDPressed != true) {
-							var arplus = Vector3.right * Time.deltaTime * GravityForce * forcesDown;
-							Tractor2.rigidbody.AddForce(arplus, ForceMode.Force);
+							Tractor2.rigidbody.AddForce(Vector3.right * Time.deltaTime * GravityForce * forcesDown, ForceMode.Force);
 							if (Tractor2.rigidbody.velocity.magnitude > 0.1f) {
 								WheelFR.transform.Rotate(Vector3.back * Time.deltaTime * 80.81f);
 								WheelRR.transform.Rotate(Vector3.back * Time.deltaTime * 80.81f);
