@@ -126,14 +126,12 @@ public class ObjectMove : MonoBehaviour {
 		}
 		
 					// Tilted between 1° and 65° with no button held, the tractor is pushed left.
-					// forcesUp ends at 9, so at a deltaTime of 0.02 the force is 0.02 × 500 × 9 =
+					// forcesUp is 9, so at a deltaTime of 0.02 the force is 0.02 × 500 × 9 =
 					// 90.
 					if (Tractor2.transform.eulerAngles.z > 1) {
 						if (Tractor2.transform.eulerAngles.z <= 65){
 							
-							var forcesUp = 1;
-							for (var z = 1; z < 9; z++)
-								forcesUp++;
+							var forcesUp = 9;
 							
 							if (keyAPressed != true && keyDPressed != true) {
 							Tractor2.rigidbody.AddForce(Vector3.left * Time.deltaTime* GravityForce * forcesUp, ForceMode.Force);
@@ -150,9 +148,7 @@ public class ObjectMove : MonoBehaviour {
 					// right with the same magnitude.
 					if (Tractor2.transform.eulerAngles.z <= 359) {
 						if (Tractor2.transform.eulerAngles.z >= 300) {
-							var forcesDown = 1;
-							for (var z = 1; z < 9; z++)
-								forcesDown++;
+							var forcesDown = 9;
 							
 							if (keyAPressed != true && keyDPressed != true) {
 							Tractor2.rigidbody.AddForce(Vector3.right * Time.deltaTime * GravityForce * forcesDown, ForceMode.Force);
