@@ -6,7 +6,7 @@ using Xunit;
 // The scripts keep their state in statics: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of ../shared/jobs.md, run through the host of example/ as a player meets them. Each test
+// The game's jobs, run through the host of example/ as a player meets them. Each test
 // starts at the level screen, as the program does, with the statics that tests change reset.
 public class JobTests {
 
