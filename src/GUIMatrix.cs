@@ -12,13 +12,13 @@ using UnityEngine;
 	{
 
 		
-		float left =(_rect.width/ 800) * Screen.width;		
-		float top =(_rect.height/ 480) * Screen.height;	
+		float newWidth =(_rect.width/ 800) * Screen.width;		
+		float newHeight =(_rect.height/ 480) * Screen.height;	
 		
 		float newX=(_rect.x / 800)*Screen.width;
 		float newY=(_rect.y/480)*Screen.height;
 		
-		return new Rect(newX,newY,left,top);
+		return new Rect(newX,newY,newWidth,newHeight);
 		
 	}	
 	
